@@ -9,9 +9,8 @@ namespace SilverlightApplication
         {
             InitializeComponent();
             this.DataContext = new CurrentDataContext();
-            // ExpandAll runs straight after the data context is assigned, while the page is still
-            // being constructed.
-            this.testName.ExpandAll();
+            // The tree has no item containers to expand until it is loaded.
+            this.testName.Loaded += (sender, e) => this.testName.ExpandAll();
 
         }
     }

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // One class, so the tests that swap standard error and use the shared dispatcher never run at once.
+    // One class, so the tests sharing standard error and the dispatcher never run at once.
     public class AppTests
     {
         private static readonly string Page = string.Concat(new[] { "First", "Second", "Last" }.Select(n => n + "\n  SubItem1\n  SubItem2\n  SubItem3\n"));

@@ -1,2 +1,2 @@
-// Stand-in for the Silverlight browser plug-in: it creates the application and runs it, writing the page to standard output.
+// Stand-in for the Silverlight browser plug-in: it runs the application, writing the page to standard output.
 new SilverlightApplication.App().Run(System.Console.Out);

@@ -1,4 +1,4 @@
-// Stand-in for the Silverlight runtime and browser plug-in: the application, its dispatcher and the hosting page.
+// Stand-in for the Silverlight runtime and browser plug-in.
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -26,10 +26,11 @@ namespace System.Windows
             }
         }
 
-        // The plug-in's part: start, run the queued work, show the page, exit.
+        // The plug-in's part: start, load the page, run the queued work, show the page, exit.
         public void Run(TextWriter screen)
         {
             this.Guard(() => this.Startup?.Invoke(this, new StartupEventArgs()));
+            this.Guard(() => (this.RootVisual as FrameworkElement)?.Load());
             Queue<Action> queue = Deployment.Current.Dispatcher.Queue;
             while (queue.Count > 0)
             {
@@ -39,7 +40,7 @@ namespace System.Windows
             this.Exit?.Invoke(this, EventArgs.Empty);
         }
 
-        // An exception goes to UnhandledException and is thrown on unless a handler marked it handled.
+        // An exception not marked handled is thrown on.
         private void Guard(Action action)
         {
             try
@@ -97,7 +98,6 @@ namespace System.Windows.Browser
 
     public class HtmlWindow
     {
-        // The page's error console is standard error.
         public void Eval(string code)
         {
             Console.Error.WriteLine(code);

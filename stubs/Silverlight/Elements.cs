@@ -1,4 +1,4 @@
-// Stand-in for Silverlight's elements, templates and bindings; each element writes the rows it shows as text.
+// Stand-in for Silverlight's elements, templates and bindings; each element writes its rows as text.
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -19,6 +19,9 @@ namespace System.Windows
         internal readonly List<(PropertyInfo, Binding)> Bindings = new List<(PropertyInfo, Binding)>();
         private FrameworkElement parent;
         private object dataContext;
+
+        public event EventHandler Loaded;
+        protected bool IsLoaded;
 
         public string Name { get; set; }
 
@@ -51,6 +54,13 @@ namespace System.Windows
             }
         }
 
+        internal void Load()
+        {
+            this.IsLoaded = true;
+            this.Loaded?.Invoke(this, EventArgs.Empty);
+            this.Children.ForEach(child => child.Load());
+        }
+
         public object FindName(string name)
         {
             if (this.Name == name)
@@ -68,7 +78,6 @@ namespace System.Windows
             return null;
         }
 
-        // An element with no rows of its own shows its children's, at its own indent.
         public override void Write(TextWriter screen, string indent)
         {
             foreach (FrameworkElement child in this.Children)

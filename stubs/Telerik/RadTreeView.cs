@@ -14,9 +14,13 @@ namespace Telerik.Windows.Controls
         public IEnumerable ItemsSource { get; set; }
         public DataTemplate ItemTemplate { get; set; }
 
+        // Items have containers to expand once the tree is loaded.
         public void ExpandAll()
         {
-            this.Expand(this.ItemsSource);
+            if (this.IsLoaded)
+            {
+                this.Expand(this.ItemsSource);
+            }
         }
 
         private void Expand(IEnumerable items)
@@ -28,7 +32,6 @@ namespace Telerik.Windows.Controls
             }
         }
 
-        // An item's sub-items are what the hierarchical template's ItemsSource reads from it.
         private IEnumerable SubItems(object item)
         {
             return (this.ItemTemplate as HierarchicalDataTemplate)?.ItemsSource?.GetValue(item) as IEnumerable;
