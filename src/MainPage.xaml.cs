@@ -10,7 +10,7 @@ namespace SilverlightApplication
             InitializeComponent();
             this.DataContext = new CurrentDataContext();
             // The tree has no item containers to expand until it is loaded.
-            this.testName.Loaded += (sender, e) => this.testName.ExpandAll();
+            this.treeView.Loaded += (sender, e) => this.treeView.ExpandAll();
 
         }
     }

@@ -17,13 +17,13 @@ namespace SilverlightApplication
     public partial class MainPage
     {
         internal Grid LayoutRoot;
-        internal RadTreeView testName;
+        internal RadTreeView treeView;
 
         private void InitializeComponent()
         {
             Application.LoadComponent(this, new Uri("/SilverlightApplication;component/MainPage.xaml", UriKind.Relative));
             this.LayoutRoot = (Grid)this.FindName("LayoutRoot");
-            this.testName = (RadTreeView)this.FindName("testName");
+            this.treeView = (RadTreeView)this.FindName("treeView");
         }
     }
 }
